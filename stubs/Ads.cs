@@ -13,7 +13,7 @@ namespace admob
         static readonly Admob instance = new Admob();
         public static Admob Instance() { return instance; }
 
-        public bool interstitialReady;
+        internal bool interstitialReady;
         public bool isInterstitialReady() { return interstitialReady; }
         public void loadInterstitial() { interstitialReady = true; }
         public void showInterstitial() { Engine.ads.Add("AdMob interstitial"); interstitialReady = false; }
