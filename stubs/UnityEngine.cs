@@ -160,7 +160,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
-        public static float time { get { return (float)Engine.clock; } }
     }
 
     public static class PlayerPrefs
@@ -198,11 +197,10 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public bool GetBool(string name) { object value; return parameters.TryGetValue(name, out value) && (bool)value; }
-        public float GetFloat(string name) { object value; return parameters.TryGetValue(name, out value) ? (float)value : 0; }
         public override string ToString() { return base.ToString() + " {" + string.Join(", ", parameters.Select(p => p.Key + "=" + p.Value)) + "}"; }
     }
 
-    public enum RigidbodyConstraints { None = 0, FreezeRotation = 112, FreezeAll = 126 }
+    public enum RigidbodyConstraints { None = 0, FreezeRotation = 112 }
 
     public class Rigidbody : Component
     {
