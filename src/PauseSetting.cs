@@ -159,6 +159,8 @@ public class PauseSetting : MonoBehaviour
             button.Play();
         }
         AudioListener.volume = 1.0f;
+        // A pause still within its half-second delay must not stop time after the resume.
+        CancelInvoke("pausead");
         Time.timeScale = 1.0f;
 
         pauseCanvas.enabled = false;

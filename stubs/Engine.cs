@@ -27,6 +27,8 @@ namespace Stubs
             public double due;
             public float repeat;
             public Action action;
+            public MonoBehaviour owner;
+            public string method;
         }
 
         public static IReadOnlyList<GameObject> Objects { get { return objects; } }
@@ -113,9 +115,14 @@ namespace Stubs
             foreach (GameObject gameObject in objects.ToArray()) gameObject.SendMessage("OnDrawGizmos", null);
         }
 
-        internal static void Schedule(float delay, float repeat, Action action)
+        internal static void Schedule(float delay, float repeat, Action action, MonoBehaviour owner = null, string method = null)
         {
-            timers.Add(new Timer { due = clock + delay, repeat = repeat, action = action });
+            timers.Add(new Timer { due = clock + delay, repeat = repeat, action = action, owner = owner, method = method });
+        }
+
+        internal static void Cancel(MonoBehaviour owner, string method)
+        {
+            timers.RemoveAll(t => t.owner == owner && t.method == method);
         }
 
         // Runs a coroutine to its next yield, then again once its wait is over.

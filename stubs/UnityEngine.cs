@@ -86,8 +86,9 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public void Invoke(string methodName, float time) { Engine.Schedule(time, -1, () => Engine.Call(this, methodName)); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Schedule(time, repeatRate, () => Engine.Call(this, methodName)); }
+        public void Invoke(string methodName, float time) { Engine.Schedule(time, -1, () => Engine.Call(this, methodName), this, methodName); }
+        public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Schedule(time, repeatRate, () => Engine.Call(this, methodName), this, methodName); }
+        public void CancelInvoke(string methodName) { Engine.Cancel(this, methodName); }
         public void StartCoroutine(IEnumerator routine) { Engine.Resume(routine); }
         public static void print(object message) { Debug.Log(message); }
     }

@@ -57,6 +57,7 @@ public class JobTests : HostTest
             Assert.Equal(modes[group], Get<Image>("mode").sprite.name);
             Assert.Equal(laps[group], Get<Image>("lap").sprite.name);
             Assert.Equal(counts[group], Get<Text>("lapknocktime").text);
+            Assert.Equal(group == 3 ? "2" : "6", Get<Text>("racernum").text);
         }
     }
 
@@ -272,6 +273,8 @@ public class JobTests : HostTest
         Run("click PauseSetting.Resume");
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Get<Canvas>("pauseCanvas").enabled);
+        Run("click PauseSetting.pause", "wait 0.1", "click PauseSetting.Resume", "wait 0.5");
+        Assert.Equal(1f, Time.timeScale);
         Run("click PauseSetting.setting");
         Assert.True(Obj("settin").activeSelf && Obj("settin2").activeSelf);
         Run("click PauseSetting.setting");
