@@ -36,7 +36,7 @@ public class thirdpe : MonoBehaviour {
     /// Static, so the in-water state carries into the next scene load unless a trigger exit clears
     /// it.
     /// </summary>
-    static bool water111;
+    static bool inWater;
     void Awake()
     {
 
@@ -220,13 +220,13 @@ public class thirdpe : MonoBehaviour {
 
             swim1.Stop();
             swim3.SetActive(false);
-            water111 = false;
+            inWater = false;
         }
     }
     
     /// <summary>
     /// Swimming effects run only while moving, that is above 0.2 on ani1; standing still in water
-    /// stops the swim sound but keeps water111 set, so walking sounds stay muted.
+    /// stops the swim sound but keeps inWater set, so walking sounds stay muted.
     /// </summary>
     void OnTriggerStay(Collider other)
     {
@@ -242,7 +242,7 @@ public class thirdpe : MonoBehaviour {
                     swim1.Play();
                     walk1.Stop();
                     walk2.Stop();
-                    water111 = true;
+                    inWater = true;
                 }
 
             }
@@ -537,7 +537,7 @@ public class thirdpe : MonoBehaviour {
     void Update()
     {
 
-        if (!water111)
+        if (!inWater)
         {
             if (crocanicontrol.cro.ani1 > 0.2f)
             {
@@ -575,7 +575,7 @@ public class thirdpe : MonoBehaviour {
             }
         }
 
-        if (water111)
+        if (inWater)
         {
 
             walk1.Stop();
