@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 public class CheckKnock : MonoBehaviour
 {
 	public Text knock;
-	private int i = 0;
-	private int j;
+	private int hits = 0;
+	private int hitsNeeded;
 	private int winorretry;
 	private GameObject[] AICars;
 	
@@ -28,9 +28,9 @@ public class CheckKnock : MonoBehaviour
     void Update()
     {
 		AICars = GameObject.FindGameObjectsWithTag("Vehicle");
-		// Cars tagged "Vehicle" plus one for the player; with 5 such cars j is 6, so the sixth hit
-		// triggers an elimination.
-		j = AICars.Length + 1;
+		// Cars tagged "Vehicle" plus one for the player; with 5 such cars hitsNeeded is 6, so the
+		// sixth hit triggers an elimination.
+		hitsNeeded = AICars.Length + 1;
 	}
 	void func()
 	{
@@ -41,12 +41,12 @@ public class CheckKnock : MonoBehaviour
     {
 		if (other.gameObject.tag == "Vehicle" || other.gameObject.tag == "Player")
 		{
-			i = i + 1;
-			// The count only resets when it reaches j, so if cars are removed and j drops below i,
-			// this test stays false.
-			if ( i == j)
+			hits = hits + 1;
+			// The count only resets when it reaches hitsNeeded, so if cars are removed and hitsNeeded
+			// drops below hits, this test stays false.
+			if ( hits == hitsNeeded)
 			{
-				knock.text = (i+" One ").ToString();
+				knock.text = hits + " One ";
 
 				if (other.gameObject.tag == "Vehicle")
 				{
@@ -60,7 +60,7 @@ public class CheckKnock : MonoBehaviour
 					// changes.
 					Invoke("func", 3f);
 				}
-				i = 0;
+				hits = 0;
 			}
 		}
 	}
