@@ -20,7 +20,7 @@ public class PauseSetting : MonoBehaviour
     public GameObject soundoff;
     public GameObject loading;
     public static bool winsc = false;
-    bool Ads = false;
+    bool adsShown = false;
 
     void Update()
     {
@@ -99,7 +99,7 @@ public class PauseSetting : MonoBehaviour
         Time.timeScale = 1.0f;
         // The coroutine belongs to this object, which the scene load that follows destroys, so the
         // wait does not delay anything.
-        StartCoroutine(Example());
+        StartCoroutine(WaitTwoSeconds());
         Application.LoadLevel(Application.loadedLevel);
         if (PlayerPrefs.GetInt("SoundOnOff") == 0)
         {
@@ -133,7 +133,7 @@ public class PauseSetting : MonoBehaviour
         }
         AudioListener.volume = 1.0f;
         Time.timeScale = 1.0f;
-        StartCoroutine(Example());
+        StartCoroutine(WaitTwoSeconds());
         // Lowers the stored level by one before reloading the same scene.
         PlayerPrefs.SetInt("LevelNumber", PlayerPrefs.GetInt("LevelNumber") - 1);
         Application.LoadLevel(Application.loadedLevel);
@@ -177,7 +177,7 @@ public class PauseSetting : MonoBehaviour
     public void NextButton()
     {
         Time.timeScale = 1.0f;
-        StartCoroutine(Example());
+        StartCoroutine(WaitTwoSeconds());
         Application.LoadLevel("PlayScreen1");
         // Static flags survive the scene load, letting the next scene read them.
         levelbool = true;
@@ -199,7 +199,7 @@ public class PauseSetting : MonoBehaviour
         print("level numb 2222222222       " + (PlayerPrefs.GetInt("LevelNumber1") - 1));
         // Ads play at most once per object and only when both stored level counters, less one, are
         // even.
-        if ((PlayerPrefs.GetInt("LevelNumber") - 1) % 2 == 0 && (PlayerPrefs.GetInt("LevelNumber1") - 1) % 2 == 0 && Ads == false)
+        if ((PlayerPrefs.GetInt("LevelNumber") - 1) % 2 == 0 && (PlayerPrefs.GetInt("LevelNumber1") - 1) % 2 == 0 && adsShown == false)
         {
             // This uses the lowercase "adsunlock" key, which is separate from "ADSUNLOCK".
             if (PlayerPrefs.GetInt("adsunlock") == 0)
@@ -225,7 +225,7 @@ public class PauseSetting : MonoBehaviour
                 Admob.Instance().showBannerRelative(AdSize.MediumRectangle, AdPosition.TOP_LEFT, 0, "defaultBanner");
             }
             Admob.Instance().showBannerRelative(AdSize.MediumRectangle, AdPosition.TOP_LEFT, 0, "defaultBanner");
-            Ads = true;
+            adsShown = true;
         }
     }
     void scene1()
@@ -250,7 +250,7 @@ public class PauseSetting : MonoBehaviour
         print("level numb 1111111111111       " + PlayerPrefs.GetInt("LevelNumber"));
         print("level numb 2222222222       " + PlayerPrefs.GetInt("LevelNumber1"));
         Debug.Log(" end can11111111111111");
-        if (PlayerPrefs.GetInt("LevelNumber") % 2 == 0 && PlayerPrefs.GetInt("LevelNumber1") % 2 == 0 && Ads == false)
+        if (PlayerPrefs.GetInt("LevelNumber") % 2 == 0 && PlayerPrefs.GetInt("LevelNumber1") % 2 == 0 && adsShown == false)
         {
             if (PlayerPrefs.GetInt("adsunlock") == 0)
             {
@@ -272,7 +272,7 @@ public class PauseSetting : MonoBehaviour
                 Admob.Instance().showBannerRelative(AdSize.MediumRectangle, AdPosition.TOP_LEFT, 0, "defaultBanner");
             }
             Admob.Instance().showBannerRelative(AdSize.MediumRectangle, AdPosition.TOP_LEFT, 0, "defaultBanner");
-            Ads = true;
+            adsShown = true;
         }
     }
     public void MainMenu()
@@ -283,7 +283,7 @@ public class PauseSetting : MonoBehaviour
             AudioListener.volume = 1.0f;
         }
         Time.timeScale = 1.0f;
-        StartCoroutine(Example());
+        StartCoroutine(WaitTwoSeconds());
         PlayerPrefs.SetInt("DestroyBackground", 1);
         Application.LoadLevel("Loading");
         if (PlayerPrefs.GetInt("ADSUNLOCK") == 0)
@@ -304,7 +304,7 @@ public class PauseSetting : MonoBehaviour
             button.Play();
         }
         Time.timeScale = 1.0f;
-        StartCoroutine(Example());
+        StartCoroutine(WaitTwoSeconds());
         PlayerPrefs.SetInt("DestroyBackground", 1);
         Application.LoadLevel("PlayScreen1");
         AudioListener.volume = 1.0f;
@@ -318,11 +318,11 @@ public class PauseSetting : MonoBehaviour
         {
             button.Play();
         }
-        StartCoroutine(Example());
+        StartCoroutine(WaitTwoSeconds());
         AudioListener.volume = 1.0f;
         Time.timeScale = 1.0f;
     }
-    IEnumerator Example()
+    IEnumerator WaitTwoSeconds()
     {
         yield return new WaitForSeconds(2f);
     }
