@@ -15,7 +15,7 @@ public class imgcolorch : MonoBehaviour {
 
 	
 
-		imga.GetComponent<Image> ().color = UnityEngine.Random.ColorHSV (0f, 1f, 1f, 1f, 0.5f, 1f);
+		imga.color = UnityEngine.Random.ColorHSV (0f, 1f, 1f, 1f, 0.5f, 1f);
 
 
 
