@@ -14,7 +14,7 @@ using Xunit;
 public class JobTests : HostTest
 {
     [Fact]
-    public void J01_level_unlock_opens_buttons_below_the_stored_level()
+    public void Level_unlock_opens_buttons_below_the_stored_level()
     {
         Run("pref LevelNumber 4", "pref lockNumb 2", "pref winning 1", "load PlayScreen");
         Assert.Equal(4, Pref("lockNumb"));
@@ -27,7 +27,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J02_car_name_follows_BusNumber()
+    public void Car_name_follows_BusNumber()
     {
         string[] names = { "Mercedes", "Shubert", "Jafeerson", "Lassiter", "SmithCoupe" };
         Run("load PlayScreen");
@@ -39,7 +39,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J03_picking_a_level_stores_it_and_fills_the_instructions()
+    public void Picking_a_level_stores_it_and_fills_the_instructions()
     {
         Run("load PlayScreen", "click LevelSetting.Level5");
         Assert.True(Obj("instr").activeSelf);
@@ -62,7 +62,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J04_back_closes_the_panel_and_race_loads_the_game()
+    public void Back_closes_the_panel_and_race_loads_the_game()
     {
         Run("load PlayScreen", "click LevelSetting.Level3", "click LevelSetting.back");
         Assert.False(Obj("instr").activeSelf);
@@ -74,7 +74,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J05_mode_icon_follows_the_level_group()
+    public void Mode_icon_follows_the_level_group()
     {
         string[] icons = { "lap", "knock", "time", "lap" };
         for (int level = 1; level <= 12; level++)
@@ -85,7 +85,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J06_elimination_checkpoint_removes_the_last_car_then_ends_for_the_player()
+    public void Elimination_checkpoint_removes_the_last_car_then_ends_for_the_player()
     {
         Run("pref PlayerPos 2", "load Game");
         foreach (string car in new[] { "car1", "car2", "car3", "car4", "car5", "car1" }) Run("enter " + car + " CheckKnock");
@@ -105,7 +105,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J07_ending_screen_shows_retry_or_next()
+    public void Ending_screen_shows_retry_or_next()
     {
         Run("pref winorretry 0", "load Game");
         Assert.True(Obj("tryBtn").activeSelf && Obj("imageFailed").activeSelf);
@@ -116,7 +116,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J08_nos_off_empties_the_slider_and_frees_the_player()
+    public void Nos_off_empties_the_slider_and_frees_the_player()
     {
         Run("load Game", "hit player NosOff");
         Assert.Equal(0.01f, Get<Slider>("sld").value);
@@ -124,7 +124,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J09_light_faces_the_player_after_it_moves()
+    public void Light_faces_the_player_after_it_moves()
     {
         Run("load Game");
         Assert.Equal("(0, -0.89, 0.45)", Obj("LIGHT").transform.forward.ToString());
@@ -133,14 +133,14 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J10_path_gizmos_join_consecutive_waypoints()
+    public void Path_gizmos_join_consecutive_waypoints()
     {
         Run("load Game");
         Assert.Equal("line (1, 0, 10) -> (0, 0, 20)\nline (0, 0, 20) -> (1, 0, 30)\nline (1, 0, 30) -> (0, 0, 40)\n", Host.Run("gizmos"));
     }
 
     [Fact]
-    public void J11_colour_flashes_every_half_second()
+    public void Colour_flashes_every_half_second()
     {
         Run("load Game");
         Image image = Get<Image>("imga");
@@ -157,7 +157,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J12_character_walks_idles_and_pushes()
+    public void Character_walks_idles_and_pushes()
     {
         Run("load Game4", "click movs.walk", "click movs.push");
         Animator animator = Get<Animator>("movs");
@@ -169,7 +169,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J13_prey_flees_away_from_the_player()
+    public void Prey_flees_away_from_the_player()
     {
         Run("load Game4", "enter croc hiphop");
         Assert.True(Get<Animator>("hiphop").GetBool("run"));
@@ -182,7 +182,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J14_croc_level_choice_stores_env_and_level()
+    public void Croc_level_choice_stores_env_and_level()
     {
         thirdpe.win1 = false;
         Run("load PlayScreen1", "click Bus_Selection.env2 4");
@@ -193,7 +193,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J15_catch_target_comes_from_the_env_level_table()
+    public void Catch_target_comes_from_the_env_level_table()
     {
         Run("pref env 1", "pref LevelNumber 5", "load Game4");
         Assert.Equal("8", Get<Text>("valus").text);
@@ -203,7 +203,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J16_three_catches_win_env1_level1()
+    public void Three_catches_win_env1_level1()
     {
         Run("load PlayScreen1", "click Bus_Selection.env1 1", "input Fire1 1");
         Slider stamina = Get<Slider>("mainSlider");
@@ -227,7 +227,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J17_swimming_mutes_the_walk_sounds_until_the_croc_leaves_the_water()
+    public void Swimming_mutes_the_walk_sounds_until_the_croc_leaves_the_water()
     {
         Run("load Game4", "input Vertical 1", "wait 0.02");
         Assert.True(Get<AudioSource>("walk1").isPlaying);
@@ -241,7 +241,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J18_running_drains_stamina_and_walking_refills_it()
+    public void Running_drains_stamina_and_walking_refills_it()
     {
         Run("load Game4", "input Vertical 0.8", "input Run 1", "wait 1");
         Slider stamina = Get<Slider>("mainSlider");
@@ -251,7 +251,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J19_the_round_is_lost_when_the_machine_leaves()
+    public void The_round_is_lost_when_the_machine_leaves()
     {
         Run("pref env 1", "pref LevelNumber1 5", "load Game4", "exit machine CRANLVL");
         Assert.Equal(0, Pref("LevelNumber1"));
@@ -262,7 +262,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J20_pause_resume_and_settings()
+    public void Pause_resume_and_settings()
     {
         Run("load Game4", "click PauseSetting.pause");
         Assert.True(Get<Canvas>("pauseCanvas").enabled);
@@ -288,7 +288,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J21_restart_reloads_the_level_and_Restart1_steps_back()
+    public void Restart_reloads_the_level_and_Restart1_steps_back()
     {
         Run("pref LevelNumber 5", "load Game4");
         GameObject croc = Obj("croc");
@@ -305,7 +305,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J22_next_menu_yes_and_no()
+    public void Next_menu_yes_and_no()
     {
         Bus_Selection.win = PauseSetting.levelbool = false;
         Run("load Game4", "click PauseSetting.NextButton");
@@ -327,7 +327,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J23_result_scene_shows_the_panel_of_the_last_round()
+    public void Result_scene_shows_the_panel_of_the_last_round()
     {
         PauseSetting.winsc = true;
         Run("load GAME5");
@@ -340,7 +340,7 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void J24_win_and_loss_try_the_ad_networks_in_their_own_order()
+    public void Win_and_loss_try_the_ad_networks_in_their_own_order()
     {
         Assert.Equal("Unity Ads", FirstAd(true, true, true));
         Assert.Equal("Heyzap fetch", FirstAd(true, false, true));
